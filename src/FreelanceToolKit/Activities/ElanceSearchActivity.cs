@@ -1,0 +1,38 @@
+using Android.App;
+using Android.Content;
+
+using Android.OS;
+using Android.Util;
+using Android.Widget;
+using Android.Views;
+using Android.Runtime;
+using FreelanceToolKit;
+
+namespace FreelanceToolkit.Activities
+{
+	[Activity(Label="Elance Jobs Search")]
+	public class ElanceSearchActivity : Activity
+	{
+		protected override void OnCreate (Bundle bundle)
+		{
+			base.OnCreate (bundle);
+			
+			SetContentView(Resource.Layout.JobSearch);
+			
+			
+			Button _searchBtn = FindViewById<Button>(Resource.Id.MyButton);
+			EditText keywordEditText = FindViewById<EditText>(Resource.Id.keywordEditText);
+			
+			_searchBtn.Click += delegate { 
+				
+			var myIntent = new Intent(this, typeof(FreelanceToolKit.Activities.ElanceResultsActivity));
+			myIntent.PutExtra("keyword", keywordEditText.Text);
+           	this.StartActivity(myIntent);
+			};
+
+			
+		}
+
+		
+	}
+}

@@ -1,0 +1,36 @@
+using Android.App;
+using Android.Content;
+
+using Android.OS;
+using Android.Util;
+using Android.Widget;
+using Android.Views;
+using Android.Runtime;
+
+
+namespace FreelanceToolKit.Activities
+{
+	[Activity(Label="Odesk Jobs Search")]
+	public class OdeskSearchActivity : Activity
+	{
+		protected override void OnCreate (Bundle bundle)
+		{
+			base.OnCreate (bundle);
+			SetContentView(Resource.Layout.JobSearch);
+			
+			
+			Button _searchBtn = FindViewById<Button>(Resource.Id.MyButton);
+			EditText keywordEditText = FindViewById<EditText>(Resource.Id.keywordEditText);
+			
+			_searchBtn.Click += delegate { 
+			var myIntent = new Intent(this, typeof(OdeskResultsActivity));
+			myIntent.PutExtra("keyword", keywordEditText.Text);
+           	StartActivity(myIntent);
+			};
+
+			
+		}
+	}
+	
+	
+}
