@@ -19,8 +19,10 @@ using System.Web;
 
 namespace FreelanceToolKit.Activities
 {
-	[Activity(Label="Odesk Jobs Results")]
-	public class OdeskResultsActivity : ListActivity {
+	[Activity(Label="Elance Jobs Results")]
+	public class ElanceResultsActivity : ListActivity {
+		private const string ElanceConsumerKey = "YOUR_ELANCE_CONSUMER_KEY";
+
 		private List<Job> _jobs;
 		private ProgressDialog _mDialog;
 	
@@ -30,12 +32,12 @@ namespace FreelanceToolKit.Activities
 			ListView.SetBackgroundColor(new Color(255,255,255));
 			string keyword =  Intent.GetStringExtra("keyword");
 			
-			_mDialog = ProgressDialog.Show(this, "Odesk Job Search", "Loading ...");
+			_mDialog = ProgressDialog.Show(this, "Elance Job Search", "Loading ...");
 			
-			GetOdeskJobs(keyword);
+			GetElanceJobs(keyword);
 		}
 		
-		protected void GetOdeskJobs(string keyword)
+		protected void GetElanceJobs(string keyword)
 		{
 			var uri = FormUri(keyword, 1);
 			var request = (HttpWebRequest)HttpWebRequest.Create(new System.Uri(uri));
@@ -47,59 +49,41 @@ namespace FreelanceToolKit.Activities
 					using(var stream = response.GetResponseStream())
 					{
 					    var json = (JsonObject)JsonValue.Load(stream);
-						JsonObject jobs = json["jobs"] as JsonObject;
-						JsonObject lister = (JsonObject)jobs["lister"];
-						JsonObject paging = (JsonObject)lister["paging"];
-						string sJobCount = (string) paging["count"];
-						int jobCount = 0;
-						int.TryParse(sJobCount, out jobCount);
-						
-						JsonArray jobNode = (JsonArray)jobs["job"];
-						
+						JsonObject data = json["data"] as JsonObject;
+						int recordCount = (int) data["numResults"];
+						JsonObject pageResults = (JsonObject)data["pageResults"];
 						_jobs = new List<Job>();
-						
-						
-						for(int i = 0; i < jobCount; i++)
+						for(int i = 0; i < recordCount; i++)
 						{
-							JsonObject job = (JsonObject)jobNode[i];
+							JsonObject job = (JsonObject)pageResults[i.ToString()];
 							Job job2 = new Job();
-							job2.Platform = "Odesk";
+							job2.Platform = "Elance";
 							job2.Keyword = keyword;
-							job2.Title = job["op_title"];
-							job2.Description = job["op_description"];
-							
-							string sDate = job["date_posted"];
-							string sTime = job["op_time_posted"];
-							DateTime dt;
-							DateTime.TryParse(sDate + " " + sTime, out dt);
-							job2.TimePosted = dt;
-							
-							string ciphertext = job["ciphertext"];
-							job2.uri = string.Format("https://www.odesk.com/o/jobs/job/_{0}/", ciphertext);
-							job2.Category = job["job_category_level_one"];
-							
+							job2.Title = job["name"];
+							job2.Description = job["description"];
+							int sttimestamp = job["startDate"];
+							job2.TimePosted = ParseElanceTimestamp(sttimestamp);
+							job2.uri = job["jobURL"];
+							job2.Category = job["category"];
 							_jobs.Add(job2);
 						
 						}
 						
-						_jobs.Sort((x,y)=> DateTime.Compare(x.TimePosted,y.TimePosted));
+						//make them in order now
+						_jobs.Sort(( x , y)=> DateTime.Compare( x.TimePosted , y.TimePosted));
 						_jobs.Reverse();
-						
 						//We need to update UI stuff 
 						RunOnUiThread( () => { 
-							_mDialog.Dismiss(); 
-							ListAdapter = new ResultsAdapter(this, _jobs); 
+							_mDialog.Dismiss();
+							ListAdapter = new ResultsAdapter(this, _jobs);
 							ListView.ItemClick += ListView_ItemClick;
-							
 						});
-						
-						
 					}
 				}
 			}, request);
 			
 		}
-
+		
 		private void ListView_ItemClick(object sender, AdapterView.ItemClickEventArgs e)
 		{
 			string uri = _jobs[e.Position].uri;
@@ -107,7 +91,7 @@ namespace FreelanceToolKit.Activities
 			var myIntent = new Intent(Intent.ActionView, Android.Net.Uri.Parse(uri));
            StartActivity(myIntent);
 		}
-		
+
 		public static void Write2Log(string message)
         {
             Android.Util.Log.WriteLine (Android.Util.LogPriority.Debug, "Debugging Manually", message);
@@ -124,9 +108,9 @@ namespace FreelanceToolKit.Activities
 		{
 			var base64KeywordString = HttpUtility.UrlEncode(keyword);
 
-           var uri = "https://www.odesk.com/api/profiles/v1/search/jobs.json?page=0;25&q=" + base64KeywordString;
+            var uri = (System.Environment.GetEnvironmentVariable("ELANCE_API_URL") ?? "https://api.elance.com") + "/api/search/jobs?eauth_consumer_key=" + ElanceConsumerKey + "&keywords=" + base64KeywordString + "&page=" + page;
            
-			Write2Log(uri);
+			Write2Log(uri.Replace(ElanceConsumerKey, "****"));
 			return uri;
 		}
 		
