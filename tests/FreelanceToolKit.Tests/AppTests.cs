@@ -52,5 +52,15 @@ namespace FreelanceToolKit.Tests
 			app.Send("tap 1", "type cobol", "click");
 			app.WaitFor("== Odesk Jobs Results ==\n\n");
 		}
+
+		[Theory]
+		[InlineData("tap 0", "Elance")]
+		[InlineData("tap 1", "Odesk")]
+		public void ClosesTheLoadingDialogAndSaysWhyWhenTheSiteCantBeReached(string tile, string site)
+		{
+			using var app = new App();
+			app.Send(tile, "type java", "click");
+			app.WaitFor("Loading \\.\\.\\.\n\nToast: .+\n== " + site + " Jobs Results ==\n\n");
+		}
 	}
 }

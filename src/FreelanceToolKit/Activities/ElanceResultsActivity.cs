@@ -44,6 +44,8 @@ namespace FreelanceToolKit.Activities
 			
 			request.BeginGetResponse(ar => {
 				HttpWebRequest webrequest = (HttpWebRequest) ar.AsyncState;
+				try
+				{
 				using( var response = (HttpWebResponse) webrequest.EndGetResponse(ar))
 				{
 					using(var stream = response.GetResponseStream())
@@ -79,6 +81,14 @@ namespace FreelanceToolKit.Activities
 							ListView.ItemClick += ListView_ItemClick;
 						});
 					}
+				}
+				}
+				catch (WebException ex)
+				{
+					RunOnUiThread( () => {
+						_mDialog.Dismiss();
+						Toast.MakeText(this, ex.Message, ToastLength.Short).Show();
+					});
 				}
 			}, request);
 			

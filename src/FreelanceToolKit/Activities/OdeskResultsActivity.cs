@@ -42,6 +42,8 @@ namespace FreelanceToolKit.Activities
 			
 			request.BeginGetResponse(ar => {
 				HttpWebRequest webrequest = (HttpWebRequest) ar.AsyncState;
+				try
+				{
 				using( var response = (HttpWebResponse) webrequest.EndGetResponse(ar))
 				{
 					using(var stream = response.GetResponseStream())
@@ -95,6 +97,14 @@ namespace FreelanceToolKit.Activities
 						
 						
 					}
+				}
+				}
+				catch (WebException ex)
+				{
+					RunOnUiThread( () => {
+						_mDialog.Dismiss();
+						Toast.MakeText(this, ex.Message, ToastLength.Short).Show();
+					});
 				}
 			}, request);
 			
