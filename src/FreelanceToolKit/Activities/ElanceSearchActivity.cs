@@ -6,9 +6,8 @@ using Android.Util;
 using Android.Widget;
 using Android.Views;
 using Android.Runtime;
-using FreelanceToolKit;
 
-namespace FreelanceToolkit.Activities
+namespace FreelanceToolKit.Activities
 {
 	[Activity(Label="Elance Jobs Search")]
 	public class ElanceSearchActivity : Activity
@@ -25,7 +24,7 @@ namespace FreelanceToolkit.Activities
 			
 			_searchBtn.Click += delegate { 
 				
-			var myIntent = new Intent(this, typeof(FreelanceToolKit.Activities.ElanceResultsActivity));
+			var myIntent = new Intent(this, typeof(ElanceResultsActivity));
 			myIntent.PutExtra("keyword", keywordEditText.Text);
            	this.StartActivity(myIntent);
 			};

@@ -51,7 +51,7 @@ namespace FreelanceToolKit.Activities
 			switch(e.Position)
 			{
 				case 0:
-					StartActivity(typeof(FreelanceToolkit.Activities.ElanceSearchActivity));
+					StartActivity(typeof(ElanceSearchActivity));
 					break;
 				case 1:
 					//open Odesk search

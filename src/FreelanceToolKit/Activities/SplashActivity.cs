@@ -1,9 +1,8 @@
 using Android.App;
 using Android.OS;
 using Android.Util;
-using FreelanceToolKit.Activities;
 
-namespace FreelanceToolkit.Activities
+namespace FreelanceToolKit.Activities
 {
 	[Activity (MainLauncher = true, Theme = "@style/Theme.Splash", NoHistory = true)]
     public class SplashActivity : Activity
