@@ -58,16 +58,16 @@ namespace FreelanceToolKit.Activities
 						for(int i = 0; i < recordCount; i++)
 						{
 							JsonObject job = (JsonObject)pageResults[i.ToString()];
-							Job job2 = new Job();
-							job2.Platform = "Elance";
-							job2.Keyword = keyword;
-							job2.Title = job["name"];
-							job2.Description = job["description"];
-							int sttimestamp = job["startDate"];
-							job2.TimePosted = ParseElanceTimestamp(sttimestamp);
-							job2.uri = job["jobURL"];
-							job2.Category = job["category"];
-							_jobs.Add(job2);
+							Job newJob = new Job();
+							newJob.Platform = "Elance";
+							newJob.Keyword = keyword;
+							newJob.Title = job["name"];
+							newJob.Description = job["description"];
+							int startTimestamp = job["startDate"];
+							newJob.TimePosted = ParseElanceTimestamp(startTimestamp);
+							newJob.uri = job["jobURL"];
+							newJob.Category = job["category"];
+							_jobs.Add(newJob);
 						
 						}
 						
@@ -116,9 +116,9 @@ namespace FreelanceToolKit.Activities
 		
 		protected string FormUri(string keyword, int page)
 		{
-			var base64KeywordString = HttpUtility.UrlEncode(keyword);
+			var encodedKeyword = HttpUtility.UrlEncode(keyword);
 
-            var uri = (System.Environment.GetEnvironmentVariable("ELANCE_API_URL") ?? "https://api.elance.com") + "/api/search/jobs?eauth_consumer_key=" + ElanceConsumerKey + "&keywords=" + base64KeywordString + "&page=" + page;
+            var uri = (System.Environment.GetEnvironmentVariable("ELANCE_API_URL") ?? "https://api.elance.com") + "/api/search/jobs?eauth_consumer_key=" + ElanceConsumerKey + "&keywords=" + encodedKeyword + "&page=" + page;
            
 			Write2Log(uri.Replace(ElanceConsumerKey, "****"));
 			return uri;

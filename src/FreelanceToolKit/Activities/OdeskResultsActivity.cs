@@ -64,23 +64,23 @@ namespace FreelanceToolKit.Activities
 						for(int i = 0; i < jobCount; i++)
 						{
 							JsonObject job = (JsonObject)jobNode[i];
-							Job job2 = new Job();
-							job2.Platform = "Odesk";
-							job2.Keyword = keyword;
-							job2.Title = job["op_title"];
-							job2.Description = job["op_description"];
+							Job newJob = new Job();
+							newJob.Platform = "Odesk";
+							newJob.Keyword = keyword;
+							newJob.Title = job["op_title"];
+							newJob.Description = job["op_description"];
 							
 							string sDate = job["date_posted"];
 							string sTime = job["op_time_posted"];
 							DateTime dt;
 							DateTime.TryParse(sDate + " " + sTime, out dt);
-							job2.TimePosted = dt;
+							newJob.TimePosted = dt;
 							
 							string ciphertext = job["ciphertext"];
-							job2.uri = string.Format("https://www.odesk.com/o/jobs/job/_{0}/", ciphertext);
-							job2.Category = job["job_category_level_one"];
+							newJob.uri = string.Format("https://www.odesk.com/o/jobs/job/_{0}/", ciphertext);
+							newJob.Category = job["job_category_level_one"];
 							
-							_jobs.Add(job2);
+							_jobs.Add(newJob);
 						
 						}
 						
@@ -132,9 +132,9 @@ namespace FreelanceToolKit.Activities
 		
 		protected string FormUri(string keyword, int page)
 		{
-			var base64KeywordString = HttpUtility.UrlEncode(keyword);
+			var encodedKeyword = HttpUtility.UrlEncode(keyword);
 
-           var uri = (System.Environment.GetEnvironmentVariable("ODESK_API_URL") ?? "https://www.odesk.com") + "/api/profiles/v1/search/jobs.json?page=0;25&q=" + base64KeywordString;
+           var uri = (System.Environment.GetEnvironmentVariable("ODESK_API_URL") ?? "https://www.odesk.com") + "/api/profiles/v1/search/jobs.json?page=0;25&q=" + encodedKeyword;
            
 			Write2Log(uri);
 			return uri;

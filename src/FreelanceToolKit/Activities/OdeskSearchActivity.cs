@@ -19,10 +19,10 @@ namespace FreelanceToolKit.Activities
 			SetContentView(Resource.Layout.JobSearch);
 			
 			
-			Button _searchBtn = FindViewById<Button>(Resource.Id.MyButton);
+			Button searchButton = FindViewById<Button>(Resource.Id.MyButton);
 			EditText keywordEditText = FindViewById<EditText>(Resource.Id.keywordEditText);
 			
-			_searchBtn.Click += delegate { 
+			searchButton.Click += delegate { 
 			var myIntent = new Intent(this, typeof(OdeskResultsActivity));
 			myIntent.PutExtra("keyword", keywordEditText.Text);
            	StartActivity(myIntent);
