@@ -52,7 +52,7 @@ namespace FreelanceToolKit.Activities
 					{
 					    var json = (JsonObject)JsonValue.Load(stream);
 						JsonObject data = json["data"] as JsonObject;
-						int recordCount = (int) data["numResults"];
+						int recordCount = data["numResults"];
 						JsonObject pageResults = (JsonObject)data["pageResults"];
 						_jobs = new List<Job>();
 						for(int i = 0; i < recordCount; i++)
@@ -109,9 +109,7 @@ namespace FreelanceToolKit.Activities
 		
 		private DateTime ParseElanceTimestamp(int timestamp)
 		{
-			DateTime dt = new DateTime(1970,1,1);
-			
-			return dt.AddSeconds(timestamp);
+			return DateTime.UnixEpoch.AddSeconds(timestamp);
 		}
 		
 		protected string FormUri(string keyword, int page)

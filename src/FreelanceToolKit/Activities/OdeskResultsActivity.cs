@@ -52,7 +52,7 @@ namespace FreelanceToolKit.Activities
 						JsonObject jobs = json["jobs"] as JsonObject;
 						JsonObject lister = (JsonObject)jobs["lister"];
 						JsonObject paging = (JsonObject)lister["paging"];
-						string sJobCount = (string) paging["count"];
+						string sJobCount = paging["count"];
 						int jobCount = 0;
 						int.TryParse(sJobCount, out jobCount);
 						
@@ -125,9 +125,7 @@ namespace FreelanceToolKit.Activities
 		
 		private DateTime ParseElanceTimestamp(int timestamp)
 		{
-			DateTime dt = new DateTime(1970,1,1);
-			
-			return dt.AddSeconds(timestamp);
+			return DateTime.UnixEpoch.AddSeconds(timestamp);
 		}
 		
 		protected string FormUri(string keyword, int page)
